@@ -25,7 +25,10 @@ namespace Ch4_Two_Tables_Two_Grids_and_cboBox
 			InitializeComponent();
 
 			//Add any initialization after the InitializeComponent() call
-
+			// Mono's DataGrid fails when it loses the focus without a data source, so both grids
+			// show an empty view until a room is chosen.
+			dgrRoom.DataSource = new DataView();
+			dgrReservations.DataSource = new DataView();
 		}
 
 		//Form overrides dispose to clean up the component list.
@@ -485,6 +488,7 @@ namespace Ch4_Two_Tables_Two_Grids_and_cboBox
 		}
 		[DebuggerStepThrough]private void InitializeComponent()
 		{
+			System.Configuration.AppSettingsReader configurationAppSettings = new System.Configuration.AppSettingsReader();
 			this.dgrRoom = new System.Windows.Forms.DataGrid();
 			this.cboRoom = new System.Windows.Forms.ComboBox();
 			this.DsRooms1 = new dsRooms();
@@ -526,13 +530,13 @@ namespace Ch4_Two_Tables_Two_Grids_and_cboBox
 			//
 			//cboRoom
 			//
-			this.cboRoom.DataSource = this.DsRooms1;
-			this.cboRoom.DisplayMember = "Rooms.Room";
+			this.cboRoom.DataSource = this.DsRooms1.Rooms;
+			this.cboRoom.DisplayMember = "Room";
 			this.cboRoom.Location = new System.Drawing.Point(112, 24);
 			this.cboRoom.Name = "cboRoom";
 			this.cboRoom.Size = new System.Drawing.Size(184, 21);
 			this.cboRoom.TabIndex = 1;
-			this.cboRoom.ValueMember = "Rooms.Room";
+			this.cboRoom.ValueMember = "Room";
 			//
 			//DsRooms1
 			//
@@ -560,7 +564,7 @@ namespace Ch4_Two_Tables_Two_Grids_and_cboBox
 			//
 			//conRooms
 			//
-			this.conRooms.ConnectionString = "workstation id=sqlhost.example;packet size=4096;integrated security=SSPI;data source=" + "sqlhost.example;attachdbfilename=\"C:\\Program Files\\Microsoft SQL Server\\MSSQL\\Data\\Cott" + "ages.mdf\";persist security info=False;initial catalog=Cottages";
+			this.conRooms.ConnectionString = ((string)(configurationAppSettings.GetValue("conRooms.ConnectionString", typeof(string))));
 			//
 			//daRooms
 			//
@@ -781,6 +785,9 @@ namespace Ch4_Two_Tables_Two_Grids_and_cboBox
 
 			//Indicates that no rows are selected yet
 			cboRoom.SelectedIndex = -1;
+			// Under Mono the index may already read -1 after the fill while the box still shows
+			// the first room, so its text is cleared too.
+			cboRoom.Text = "";
 			//Indicates that list of rooms is completely loaded
 			mblnListIsLoaded = true;
 		}
