@@ -29,6 +29,7 @@ namespace Ch4_Two_Tables_Two_Grids_and_cboBox
 			// show an empty view until a room is chosen.
 			dgrRoom.DataSource = new DataView();
 			dgrReservations.DataSource = new DataView();
+
 		}
 
 		//Form overrides dispose to clean up the component list.

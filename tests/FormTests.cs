@@ -102,6 +102,9 @@ namespace CottageRental.Tests
 		{
 			using (frmCottages form = Open())
 			{
+				// As a user does, the focus moves from the upper grid, first in the tab order, to the combo box.
+				form.dgrRoom.Focus();
+				form.cboRoom.Focus();
 				Choose(form, "Lakeview");
 				Assert.Equal(new[] { "Lakeview" }, Shown(form.dgrRoom, "Room"));
 				Assert.Equal(new[] { "Ada Moreno", "Ben Okafor" }, Shown(form.dgrReservations, "Guest"));
