@@ -5,7 +5,6 @@
 // accepted, in place of sign-in) and SQL batches.
 //   dotnet SqlServer.dll [--port 1433] script.sql ...
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.IO;
