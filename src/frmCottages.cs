@@ -806,7 +806,7 @@ namespace Ch4_Two_Tables_Two_Grids_and_cboBox
 			// New views are built on every selection and handed to the grids as their data source,
 			// replacing the previous filter rather than accumulating conditions.
 			DataView dvReservations = new DataView();
-			System.Data.DataView dvRoom = new DataView();
+			DataView dvRoom = new DataView();
 
 			//Display the reservations for the chosen Room Name
 			if (mblnListIsLoaded)
@@ -824,27 +824,20 @@ namespace Ch4_Two_Tables_Two_Grids_and_cboBox
 
 				//RowFilter picks current room name (chooses one room name
 				//to display)
-				DataView dv1 = dvRoom;
-				dv1.Table = DsRooms1.Rooms;
+				dvRoom.Table = DsRooms1.Rooms;
 				// Doubling each apostrophe keeps a room name such as one containing a quote from
-				// ending the filter literal early. SelectedValue is only read once the flag below
+				// ending the filter literal early. SelectedValue is only read once the flag above
 				// is set, and the flag is set only after the list is filled and the selection
 				// reset.
-				dv1.RowFilter = "Room = '" + cboRoom.SelectedValue.ToString().Replace("'", "''") + "'";
-				// Only the local alias is cleared here. The view stays alive through the grid's
-				// DataSource.
-				dv1 = null;
+				dvRoom.RowFilter = "Room = '" + cboRoom.SelectedValue.ToString().Replace("'", "''") + "'";
 				dgrRoom.DataSource = dvRoom;
 
-				DataView dv2 = dvReservations;
 				// The Reservations table is empty of rows until the first-time fill above has run,
 				// which the mblnFirstTime check guarantees before this point.
-				dv2.Table = DsReservations1.Reservations;
+				dvReservations.Table = DsReservations1.Reservations;
 				//This uses RowFilter to choose the Reservations for the
 				//current room name
-				dv2.RowFilter = "Room = '" + cboRoom.SelectedValue.ToString().Replace("'", "''") + "'";
-				// As above, dgrReservations keeps the view alive.
-				dv2 = null;
+				dvReservations.RowFilter = "Room = '" + cboRoom.SelectedValue.ToString().Replace("'", "''") + "'";
 				dgrReservations.DataSource = dvReservations;
 			}
 		}
