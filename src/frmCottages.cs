@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Microsoft.VisualBasic;
 using System.Drawing;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
