@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 
 namespace Ch4_Two_Tables_Two_Grids_and_cboBox
